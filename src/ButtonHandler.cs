@@ -8,7 +8,7 @@ using UnityEngine.Networking;
 public class ButtonHandler : MonoBehaviour
 {
     public GameObject colourPicker;
-    private string url = "http://192.168.1.17";
+    public string url = "http://192.168.1.17";
 
     public void onClickRainbow() {
         var request = UnityWebRequest.Get(url + "/rainbow?fade=3000");
