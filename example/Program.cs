@@ -13,6 +13,7 @@ public class Scene
 
     public Scene(string url) {
         buttons.colourPicker = pickers[0].gameObject;
+        buttons.wavePicker = pickers[1].gameObject;
         buttons.url = url;
     }
 

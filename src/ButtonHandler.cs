@@ -8,6 +8,7 @@ using UnityEngine.Networking;
 public class ButtonHandler : MonoBehaviour
 {
     public GameObject colourPicker;
+    public GameObject wavePicker;
     public string url = "http://192.168.1.17";
 
     public void onClickRainbow() {
@@ -21,7 +22,7 @@ public class ButtonHandler : MonoBehaviour
     }
 
     public void onClickWave() {
-        colourPicker.SetActive(true);
+        wavePicker.SetActive(true);
     }
 
     public void onClickOff() {
@@ -50,6 +51,6 @@ public class ButtonHandler : MonoBehaviour
         int b = (int)argsObj[2];
         var request = UnityWebRequest.Get(url + "/wave?r=" + r + "&g=" + g + "&b=" + b + "&fade=5000");
         request.SendWebRequest();
-        colourPicker.SetActive(false);
+        wavePicker.SetActive(false);
     }
 }

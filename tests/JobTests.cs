@@ -30,6 +30,7 @@ public class JobTests
 
     [Theory]
     [InlineData("colour", "Colour Picker", "/setleds?r=200&g=10&b=0&fade=1000")]
+    [InlineData("wave", "Wave Picker", "/wave?r=200&g=10&b=0&fade=5000")]
     public async Task ConfirmSendsTheSlidersAndHides(string button, string picker, string request) {
         scene.Frame(button);
         scene.Frame("red 200.7");
@@ -39,9 +40,11 @@ public class JobTests
         Assert.Equal(request, await Received());
     }
 
-    [Fact]
-    public async Task EscapeHidesThePickerAndSendsNothingBeforeOff() {
-        scene.Frame("colour");
+    [Theory]
+    [InlineData("colour")]
+    [InlineData("wave")]
+    public async Task EscapeHidesThePickerAndSendsNothingBeforeOff(string button) {
+        scene.Frame(button);
         Assert.Equal(buttons, scene.Frame("escape"));
         scene.Frame("off");
         Assert.Equal("/ledsoff?fade=500", await Received());
